@@ -109,13 +109,13 @@ namespace SolvoRio.UpdateManager.Update_Controller
 						switch (sSysID)
 						{
 							case "CDW":
-								DR[SolvoRio.Code_Conversion.Country.Code] = SourceRow[Country.Field1[0].ToString()];
-								DR[SolvoRio.Code_Conversion.Country.Description] = SourceRow[Country.Field2[0].ToString()].ToString().Trim();
-								DR[SolvoRio.Code_Conversion.Country.Beenused] = 0;
+								DR[SolvoRio.UpdateManager.Update_Controller.Country.Code] = SourceRow[Country.Field1[0].ToString()];
+								DR[SolvoRio.UpdateManager.Update_Controller.Country.Description] = SourceRow[Country.Field2[0].ToString()].ToString().Trim();
+								DR[SolvoRio.UpdateManager.Update_Controller.Country.Beenused] = 0;
 								break;
 							default:
-								DR[SolvoRio.Code_Conversion.Country.Code] = SourceRow[Country.Field1[0].ToString()];
-								DR[SolvoRio.Code_Conversion.Country.Description] = SourceRow[Country.Field2[0].ToString()].ToString().Trim();
+								DR[SolvoRio.UpdateManager.Update_Controller.Country.Code] = SourceRow[Country.Field1[0].ToString()];
+								DR[SolvoRio.UpdateManager.Update_Controller.Country.Description] = SourceRow[Country.Field2[0].ToString()].ToString().Trim();
 								break;
 						}
 						break;
@@ -124,14 +124,14 @@ namespace SolvoRio.UpdateManager.Update_Controller
 						switch (sSysID)
 						{
 							case "CDW":
-								DR[SolvoRio.Code_Conversion.ISOPORT.Code] = SourceRow["CODE"];
-								DR[SolvoRio.Code_Conversion.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
-								DR[SolvoRio.Code_Conversion.ISOPORT.Beenused] = 0;
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Code] = SourceRow["CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Beenused] = 0;
 								break;
 							case "CDS":
-								DR[SolvoRio.Code_Conversion.ISOPORT.Code] = SourceRow["CODE"];
-								DR[SolvoRio.Code_Conversion.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
-								DR[SolvoRio.Code_Conversion.ISOPORT.CountryCode] = SourceRow["COUNTRY_CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Code] = SourceRow["CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.CountryCode] = SourceRow["COUNTRY_CODE"];
 								break;
 						}
 						break;
@@ -143,9 +143,9 @@ namespace SolvoRio.UpdateManager.Update_Controller
 								//do nothing
 								break;
 							case "CDS":
-								DR[SolvoRio.Code_Conversion.ISOPORT.Code] = SourceRow["CODE"];
-								DR[SolvoRio.Code_Conversion.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
-								DR[SolvoRio.Code_Conversion.ISOPORT.CountryCode] = SourceRow["COUNTRY_CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Code] = SourceRow["CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
+								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.CountryCode] = SourceRow["COUNTRY_CODE"];
 								break;
 						}
 						break;

@@ -157,3 +157,15 @@ public delegate void SaveSysDBDatafromXMLCompletedEventHandler(object sender, Sa
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
 public delegate void SaveSysDBDatafromXMLFilterCompletedEventHandler(object sender, SaveSysDBDatafromXMLFilterCompletedEventArgs e);
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+public delegate void UploadDataInSPCompletedEventHandler(object sender, UploadDataInSPCompletedEventArgs e);
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+public delegate void UploadSysDBDataInSPCompletedEventHandler(object sender, UploadSysDBDataInSPCompletedEventArgs e);
+
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+public delegate void UpdateDownloadStatusCompletedEventHandler(object sender, UpdateDownloadStatusCompletedEventArgs e);

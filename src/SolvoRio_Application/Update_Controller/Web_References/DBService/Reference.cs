@@ -281,3 +281,251 @@ public class GetSysDBDataInDatasetCompletedEventArgs : System.ComponentModel.Asy
 		}
 	}
 }
+
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class HelloWorldCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal HelloWorldCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public string Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[0];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class GetDataInXMLCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal GetDataInXMLCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class UploadDataInSPCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal UploadDataInSPCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class GetSysDBDataInXMLCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal GetSysDBDataInXMLCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class UploadSysDBDataInSPCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal UploadSysDBDataInSPCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class SaveSysDBDatafromXMLCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal SaveSysDBDatafromXMLCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class SaveSysDBDatafromXMLFilterCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal SaveSysDBDatafromXMLFilterCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}
+
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+public class UpdateDownloadStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs
+{
+	private object[] results;
+
+	internal UpdateDownloadStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState)
+		: base(exception, cancelled, userState)
+	{
+		this.results = results;
+	}
+
+	public bool Result
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (bool)this.results[0];
+		}
+	}
+
+	public string errmsg
+	{
+		get
+		{
+			this.RaiseExceptionIfNecessary();
+			return (string)this.results[1];
+		}
+	}
+}

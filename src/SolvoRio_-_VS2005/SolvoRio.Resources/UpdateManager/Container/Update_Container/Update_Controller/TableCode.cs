@@ -1,6 +1,6 @@
 namespace SolvoRio.UpdateManager.Update_Controller
 {
-    using filter;
+    using SolvoRio.UpdateManager.Update_Controller.Code_Update_WebService;
     using ICSharpCode.SharpZipLib.Zip;
     using SolvoRio.Library.DBComponents;
     using System;
@@ -252,6 +252,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
                             break;
                         }
 
+                        this.Replace_URL();
                         this.DownloadState = false;
                         this.StartXMLHttpDownload(TableName.StdTable.UpdateList + ".xml", this.URLXML);
 
@@ -683,9 +684,11 @@ namespace SolvoRio.UpdateManager.Update_Controller
 
         public bool Tariff_UpdateProcess(string sHSType, ref DataSet DBAccess, ref string errmsg)
         {
-            string Component_Name = SolvoRio.Code_Conversion.Web_Service.Table_Name.Server_Tariff;
+            string Component_Name = Table_Name.Server_Tariff;
             string sFilename = sHSType + ".zip";
             this.lpass = true;
+
+            this.Replace_URL();
 
             try
             {
@@ -811,7 +814,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 
         internal void OnReciveHttpData(object sender, HttpEventArgs e)
         {
-            this.nTotal += e.ByteRecv;
+            this.nTotal += (long)e.ByteRecv;
             double num = ((double)this.nTotal / (double)this.nContentLen) * 100.0;
             int num2 = Convert.ToInt32(num);
             if (num2 > 100)

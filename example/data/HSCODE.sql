@@ -1,0 +1,5 @@
+CREATE TABLE HSCODE (CODE TEXT, DESCRIPTION TEXT, DUTY_RATE REAL);
+INSERT INTO HSCODE VALUES ('0101.21', 'Pure-bred breeding horses', 0);
+INSERT INTO HSCODE VALUES ('0901.11', 'Coffee, not roasted, not decaffeinated', 0.05);
+INSERT INTO HSCODE VALUES ('8471.30', 'Portable computers', 0);
+INSERT INTO HSCODE VALUES ('8703.23', 'Cars, 1500 to 3000 cc', 0.3);
