@@ -17,13 +17,13 @@ namespace Update_Controller.Tests
 	public abstract class UpdateTestBase : IDisposable
 	{
 		readonly string previousDirectory = Environment.CurrentDirectory;
+		readonly string directory = Path.Combine(Path.GetTempPath(), "update-controller-" + Guid.NewGuid().ToString("N"));
 		readonly HttpListener server;
 		protected readonly string ServerFolder;
 		protected readonly string ServerDatabase;
 
 		protected UpdateTestBase()
 		{
-			string directory = Path.Combine(Path.GetTempPath(), "update-controller-" + Guid.NewGuid().ToString("N"));
 			ServerFolder = Path.Combine(directory, "server");
 			ServerDatabase = Path.Combine(directory, "server.db");
 			Directory.CreateDirectory(ServerFolder);
@@ -85,6 +85,7 @@ namespace Update_Controller.Tests
 		{
 			server.Close();
 			Environment.CurrentDirectory = previousDirectory;
+			Directory.Delete(directory, true);
 		}
 	}
 }
