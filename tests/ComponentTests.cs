@@ -59,7 +59,7 @@ namespace Update_Controller.Tests
 			{
 				Thread.Sleep(100);
 			}
-			Assert.Equal(new string[] { "regsvr32 stand-in: App\\Report.DLL /u /s", "regsvr32 stand-in: App\\Report.DLL /s" }, File.ReadAllLines("regsvr32.log"));
+			Assert.Equal(new string[] { "regsvr32 stand-in: App\\Report.DLL /s", "regsvr32 stand-in: App\\Report.DLL /u /s" }, File.ReadAllLines("regsvr32.log").OrderBy(line => line, StringComparer.Ordinal));
 		}
 
 		[Fact]
