@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using SolvoRio.UpdateManager.Update_Controller;
 using Xunit;
 
@@ -64,6 +65,17 @@ namespace Update_Controller.Tests
 			Assert.False(new TableCode().CheckCodeUpdate(ref ds, "XML", false, "NOSUCHCOLUMN=1", ref err));
 			Assert.Contains("no such column: NOSUCHCOLUMN", err);
 			Assert.False(File.Exists("XML\\UPDATELIST.xml"));
+		}
+
+		[Fact]
+		public void XmlModeGivesTheErrorOfAFailedDownloadNotAnOldList()
+		{
+			Check(new TableCode(), "XML", false);
+			SolvoRio.UpdateManager.Application_Setting.Web_Service.Para.CODE_UPDATE_DOWNLOAD += "/Missing";
+			DataSet ds = new DataSet();
+			string err = "";
+			Assert.False(new TableCode().CheckCodeUpdate(ref ds, "XML", false, "", ref err));
+			Assert.Contains("404", err);
 		}
 
 		[Fact]
@@ -137,6 +149,19 @@ namespace Update_Controller.Tests
 			Assert.Contains("SaveTable() : ", err);
 			Assert.Contains("COUNTRY", err);
 		}
+
+		[Fact]
+		public void ARowTheLocalDatabaseRefusesGivesAnError()
+		{
+			Sql("TableDB.mdb", "CREATE TRIGGER KEEP BEFORE DELETE ON COUNTRY BEGIN SELECT RAISE(ABORT, 'rows are kept'); END;");
+			string err = "";
+			Assert.False(new TableCode().BeginUpdateProcess("COUNTRY", "COUNTRY.zip", ref err, true, false));
+			Assert.Contains("rows are kept", err);
+
+			Sql("TableDB.mdb", "DROP TABLE COUNTRY; CREATE TABLE COUNTRY (CODE TEXT PRIMARY KEY, DESCRIPTION TEXT, CURRENCY TEXT NOT NULL);");
+			Assert.False(new TableCode().BeginUpdateProcess("COUNTRY", "COUNTRY.zip", ref err, true, false));
+			Assert.Contains("NOT NULL", err);
+		}
 	}
 
 	// Job 12: a download followed through TableCode's events
@@ -163,10 +188,51 @@ namespace Update_Controller.Tests
 		{
 			TableCode tableCode = new TableCode();
 			string error = null;
-			tableCode.OnHttpErroMessageEvent += message => { error = message; tableCode.DownloadState = true; };
+			tableCode.OnHttpErroMessageEvent += message => error = message;
 			string err = "";
 			Assert.False(tableCode.BeginSystemUpdateProcess("Missing.DLL", "Missing.zip", "CDS", ref err));
 			Assert.Contains("404", error);
+		}
+
+		[Fact]
+		public void ADownloadThatCannotBeMovedIntoPlaceGivesAnError()
+		{
+			ServerZip("System/CDS/Report.zip", "Report.DLL", new byte[300]);
+			Directory.CreateDirectory("XML\\Report.zip");
+			string err = "";
+			Assert.False(new TableCode().BeginSystemUpdateProcess("Report.DLL", "Report.zip", "CDS", ref err));
+		}
+
+		[Fact]
+		public void APartialReplyWithoutContentRangeGivesAnError()
+		{
+			SolvoRio.UpdateManager.Application_Setting.Web_Service.Para.DOWNLOAD_URL = OneRequestServer("HTTP/1.1 206 Partial Content\r\nContent-Length: 3\r\nConnection: close\r\n\r\nabc");
+			TableCode tableCode = new TableCode();
+			string error = null;
+			tableCode.OnHttpErroMessageEvent += message => error = message;
+			string err = "";
+			Assert.False(tableCode.BeginSystemUpdateProcess("Report.DLL", "Report.zip", "CDS", ref err));
+			Assert.Contains("RespCallback", error);
+		}
+
+		[Fact]
+		public void ARequestAsksForItsRangeAndTimesOutWithoutAnAnswer()
+		{
+			HttpDownAsyn http = new HttpDownAsyn();
+			http.URL = OneRequestServer(null) + "/Report.zip";
+			http.DownloadPath = ".";
+			http.RequestTimeout = 1000;
+			http.SetRange(2, 5);
+			string error = null;
+			http.OnHttpError += (sender, e) => error = error ?? e.SockMsg;
+			http.StartDownload();
+			for (int wait = 0; wait < 40 && error == null; wait++)
+			{
+				Thread.Sleep(100);
+			}
+			Assert.Equal("Time out waiting for response.", error);
+			Assert.Contains("Range: bytes=2-5", Request);
+			http.StopDownload();
 		}
 	}
 }

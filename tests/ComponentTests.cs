@@ -87,6 +87,10 @@ namespace Update_Controller.Tests
 			Assert.Equal(new object[] { "0101.21", "0901.11", "8471.30" }, ds.Tables["HSCODE"].Rows.Cast<DataRow>().Select(row => row["CODE"]).ToArray());
 			Assert.False(File.Exists("XML\\HS2022.zip"));
 			Assert.False(File.Exists("XML\\HSCODE.mdb"));
+
+			ServerZipDatabase("HS2017.zip", "HSCODE.mdb", "CREATE TABLE OTHER (CODE TEXT);");
+			Assert.False(new TableCode().Tariff_UpdateProcess("HS2017", ref ds, ref err));
+			Assert.Equal("Error Getting Record : HSCODE", err);
 		}
 	}
 }

@@ -28,6 +28,7 @@ namespace Update_Controller.Tests
 
 			Assert.True(db.FetchRecord("SELECT COUNT(*) FROM COUNTRY WHERE CODE='MY'"));
 			Assert.False(db.FetchRecord("SELECT COUNT(*) FROM COUNTRY WHERE CODE='SG'"));
+			Assert.False(db.FetchRecord("SELECT SUM(1) FROM COUNTRY WHERE CODE='SG'"));
 		}
 
 		[Fact]
@@ -64,6 +65,8 @@ namespace Update_Controller.Tests
 			Assert.True(tableCode.Backup_ClearDB("COUNTRY", "CODE<>'MY'"));
 			Assert.Equal("SG,TH", Scalar("TableDB.mdb", "SELECT group_concat(CODE) FROM (SELECT CODE FROM TBTEMP ORDER BY CODE)"));
 			Assert.Equal("MY", Scalar("TableDB.mdb", "SELECT group_concat(CODE) FROM COUNTRY"));
+			Assert.False(tableCode.Backup_ClearDB("COUNTRY", ""));
+			Assert.Equal("MY", Scalar("TableDB.mdb", "SELECT group_concat(CODE) FROM COUNTRY"));
 			Assert.True(tableCode.RemoveTempDB());
 			Assert.Equal(0L, Scalar("TableDB.mdb", "SELECT COUNT(*) FROM sqlite_master WHERE name='TBTEMP'"));
 
@@ -78,10 +81,11 @@ namespace Update_Controller.Tests
 			TableCode tableCode = new TableCode();
 			string err = "";
 			Assert.True(tableCode.OpenTableDBConnection(ref err));
-			tableCode.Backup_ClearDB("NOSUCH", "");
+			Assert.False(tableCode.Backup_ClearDB("NOSUCH", ""));
 			Assert.Contains("NOSUCH", TableCode.DBConnect.errMsg);
 			Assert.Equal(3L, Scalar("TableDB.mdb", "SELECT COUNT(*) FROM COUNTRY"));
 			Assert.Equal(0L, Scalar("TableDB.mdb", "SELECT COUNT(*) FROM sqlite_master WHERE name='TBTEMP'"));
+			Assert.False(tableCode.RemoveTempDB());
 		}
 
 		[Fact]

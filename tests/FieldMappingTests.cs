@@ -45,6 +45,17 @@ namespace Update_Controller.Tests
 		}
 
 		[Fact]
+		public void MapsACurrencyRowForCds()
+		{
+			DataTable source = Table("CODE", "DESCRIPTION", "COUNTRY_CODE");
+			source.Rows.Add("MYR", "Ringgit ", "MY");
+			DataTable target = Table("COUNTRY_CODE", "CODE", "DESCRIPTION");
+			string err = "";
+			Assert.True(new Field_Mapping().MapTableField("CDS", "Currency", source.Rows[0], ref target, ref err), err);
+			Assert.Equal(new object[] { "MY", "MYR", "Ringgit" }, target.Rows[0].ItemArray);
+		}
+
+		[Fact]
 		public void ATargetWithoutTheSystemsColumnsGivesAnError()
 		{
 			DataTable source = Table("CODE", "DESCRIPTION");

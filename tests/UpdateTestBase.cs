@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Mono.Data.Sqlite;
 using SolvoRio.Library.DBComponents;
@@ -80,6 +82,42 @@ namespace Update_Controller.Tests
 			ServerZip(zipName, entryName, File.ReadAllBytes(database));
 			File.Delete(database);
 		}
+
+		// A loopback server for one request: it keeps the request's head in Request and sends the given
+		// answer, or holds the connection a while and sends nothing when the answer is null; gives its URL
+		protected string OneRequestServer(string answer)
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Thread thread = new Thread(() =>
+			{
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+					string head = "";
+					for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
+					{
+						head += line + "\n";
+					}
+					Request = head;
+					if (answer == null)
+					{
+						Thread.Sleep(5000);
+					}
+					else
+					{
+						byte[] bytes = Encoding.ASCII.GetBytes(answer);
+						client.GetStream().Write(bytes, 0, bytes.Length);
+					}
+				}
+				listener.Stop();
+			});
+			thread.IsBackground = true;
+			thread.Start();
+			return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+		}
+
+		protected volatile string Request;
 
 		public void Dispose()
 		{

@@ -66,6 +66,16 @@ namespace SolvoRio.UpdateManager.Update_Controller
 							break;
 					}
 					break;
+				case "Currency":
+					switch (sSysID)
+					{
+						case "CDS":
+							CURRENCY.Code = "CODE";
+							CURRENCY.Description = "DESCRIPTION";
+							CURRENCY.CountryCode = "COUNTRY_CODE";
+							break;
+					}
+					break;
 
 				default:
 					break;
@@ -143,9 +153,9 @@ namespace SolvoRio.UpdateManager.Update_Controller
 								//do nothing
 								break;
 							case "CDS":
-								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Code] = SourceRow["CODE"];
-								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
-								DR[SolvoRio.UpdateManager.Update_Controller.ISOPORT.CountryCode] = SourceRow["COUNTRY_CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.CURRENCY.Code] = SourceRow["CODE"];
+								DR[SolvoRio.UpdateManager.Update_Controller.CURRENCY.Description] = SourceRow["DESCRIPTION"].ToString().Trim();
+								DR[SolvoRio.UpdateManager.Update_Controller.CURRENCY.CountryCode] = SourceRow["COUNTRY_CODE"];
 								break;
 						}
 						break;
@@ -272,8 +282,9 @@ namespace SolvoRio.UpdateManager.Update_Controller
 			return breturn;
 		}
 
-		public void Delete_Record(string Table, DataRow dr, DBMethods DBConnection)
+		public bool Delete_Record(string Table, DataRow dr, DBMethods DBConnection)
 		{
+			bool breturn = false;
             DataSet Resultplit = new DataSet();
 			string SQL = "DELETE FROM ";
 
@@ -304,7 +315,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 						break;
 				}
 
-				DBConnection.DBExecuteNonQuery(SQL);
+				breturn = DBConnection.DBExecuteNonQuery(SQL);
 
 				
 			}
@@ -312,10 +323,12 @@ namespace SolvoRio.UpdateManager.Update_Controller
 			{
 				
 			}
+			return breturn;
 		}
 
-		public void Insert_Record(string Table, DataRow dr, DBMethods DBConnection)
+		public bool Insert_Record(string Table, DataRow dr, DBMethods DBConnection)
 		{
+			bool breturn = false;
             DataSet Resultplit = new DataSet();
 			string SQL = "INSERT INTO ";
 
@@ -346,7 +359,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 						break;
 				}
 
-				DBConnection.DBExecuteNonQuery(SQL);
+				breturn = DBConnection.DBExecuteNonQuery(SQL);
 
 				
 			}
@@ -354,6 +367,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 			{
 				
 			}
+			return breturn;
 		}
 
 		private void Get_SQL_Insert_Details(object sClass, DataRow drRecord, ref string SQL_Stat)
@@ -404,12 +418,12 @@ namespace SolvoRio.UpdateManager.Update_Controller
 					hatable = (string[])f.GetValue(sClass);
 					if (hatable[2].ToString() == "Y")
 					{
-						SQL_Stat = SQL_Stat + hatable[0].ToString() + "='" + drRecord[hatable[0].ToString()].ToString().Replace("'", "''") + "',";
+						SQL_Stat = SQL_Stat + hatable[0].ToString() + "='" + drRecord[hatable[0].ToString()].ToString().Replace("'", "''") + "' AND ";
 					}
 				}
 				
 			}
-			SQL_Stat = SQL_Stat.Substring(0,SQL_Stat.Length-1);
+			SQL_Stat = SQL_Stat.Substring(0,SQL_Stat.Length-5);
 
 		}
 
@@ -428,12 +442,12 @@ namespace SolvoRio.UpdateManager.Update_Controller
 					hatable = (string[])f.GetValue(sClass);
 					if (hatable[2].ToString() == "Y")
 					{
-						SQL_Stat = SQL_Stat + hatable[0].ToString() + "='" + drRecord[hatable[0].ToString()].ToString().Replace("'", "''") + "',";
+						SQL_Stat = SQL_Stat + hatable[0].ToString() + "='" + drRecord[hatable[0].ToString()].ToString().Replace("'", "''") + "' AND ";
 					}
 				}
 				
 			}
-			SQL_Stat = SQL_Stat.Substring(0,SQL_Stat.Length-1);
+			SQL_Stat = SQL_Stat.Substring(0,SQL_Stat.Length-5);
 
 		}
 	}

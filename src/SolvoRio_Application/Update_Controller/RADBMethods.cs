@@ -175,6 +175,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 
 			if (GetTableRecords(sTable, sqlString, ref ds)
 				&& ds.Tables[sTable].Rows.Count > 0
+				&& !ds.Tables[sTable].Rows[0].IsNull(0)
 				&& Convert.ToDouble(ds.Tables[sTable].Rows[0][0]) > 0d)
 			{
 				breturn = true;

@@ -3,6 +3,7 @@ using System.Web;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
+using System.Threading;
 
 namespace SolvoRio.UpdateManager.Update_Controller
 {
@@ -212,6 +213,14 @@ namespace SolvoRio.UpdateManager.Update_Controller
 			{
 				GetFileName();
 				wRequest = (HttpWebRequest)WebRequest.Create(_httpUrl);
+				if (_endPos > 0)
+				{
+					wRequest.AddRange(_startPos, _endPos);
+				}
+				else if (_startPos > 0)
+				{
+					wRequest.AddRange(_startPos);
+				}
 				if(!ProxyURL.Equals(""))
 				{
 					wRequest.Proxy = SetProxy(ProxyURL);
@@ -222,7 +231,8 @@ namespace SolvoRio.UpdateManager.Update_Controller
 				myRequestState.file = new FileStream(this._fullfilename,FileMode.Create,FileAccess.Write,FileShare.None); 
 				long currentContentLen = myRequestState.file.Length;
 
-				wRequest.BeginGetResponse(new AsyncCallback(RespCallback), myRequestState);			
+				IAsyncResult result = wRequest.BeginGetResponse(new AsyncCallback(RespCallback), myRequestState);
+				ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, new WaitOrTimerCallback(TimeoutCallback), wRequest, DefaultTimeout, true);
 
 			}
 			catch(WebException ex)
@@ -333,6 +343,14 @@ namespace SolvoRio.UpdateManager.Update_Controller
 					onError(this,s);
 				}
 			}
+			catch(Exception ex)
+			{
+				HttpEventArgs s = new HttpEventArgs("RespCallback Exception raised!\n"+ex.Message);
+				if (onError != null)
+				{
+					onError(this,s);
+				}
+			}
 		}
 		private void ReadCallBack(IAsyncResult asyncResult)
 		{
@@ -378,6 +396,14 @@ namespace SolvoRio.UpdateManager.Update_Controller
 			{
 				HttpEventArgs s = new HttpEventArgs("RespCallback Exception raised!\n"+ex.Message +"\n" +ex.Status);
 				s.Response = ex.Response;
+				if (onError != null)
+				{
+					onError(this,s);
+				}
+			}
+			catch(Exception ex)
+			{
+				HttpEventArgs s = new HttpEventArgs("ReadCallBack Exception raised!\n"+ex.Message);
 				if (onError != null)
 				{
 					onError(this,s);

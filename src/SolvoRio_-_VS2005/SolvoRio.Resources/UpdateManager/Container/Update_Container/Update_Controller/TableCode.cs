@@ -263,6 +263,13 @@ namespace SolvoRio.UpdateManager.Update_Controller
                         }
                         while (!(this.DownloadState));
 
+                        if (this._errormsg != "")
+                        {
+                            errmsg = this._errormsg;
+                            this.lpass = false;
+                            break;
+                        }
+
                         FileStream fileStream = new FileStream("XML\\" + TableName.StdTable.UpdateList + ".xml", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                         DBDataset.ReadXml(fileStream);
@@ -470,12 +477,18 @@ namespace SolvoRio.UpdateManager.Update_Controller
                             continue;
                         }
 
-                        FieldMapping.Delete_Record(Table, SourceRow, DBConnect);
+                        if (!FieldMapping.Delete_Record(Table, SourceRow, DBConnect))
+                        {
+                            throw new Exception(DBConnect.errMsg);
+                        }
 
                     }
 
                     // Copy downloaded row to destination DB using insert statement
-                    FieldMapping.Insert_Record(Table, SourceRow, DBConnect);
+                    if (!FieldMapping.Insert_Record(Table, SourceRow, DBConnect))
+                    {
+                        throw new Exception(DBConnect.errMsg);
+                    }
                 }
 
                 flag = true;
@@ -502,7 +515,10 @@ namespace SolvoRio.UpdateManager.Update_Controller
                     str = str + " WHERE " + Filter;
                 }
 
-                DBConnect.DBExecuteNonQuery(str);
+                if (!DBConnect.DBExecuteNonQuery(str))
+                {
+                    return false;
+                }
                 //=========================( Clear Superceded data from Table )=========================//
                 str = "DELETE FROM " + Table;
 
@@ -510,7 +526,10 @@ namespace SolvoRio.UpdateManager.Update_Controller
                 {
                     str = str + " WHERE " + Filter;
                 }
-                DBConnect.DBExecuteNonQuery(str);
+                if (!DBConnect.DBExecuteNonQuery(str))
+                {
+                    return false;
+                }
             }
             catch (Exception)
             {
@@ -526,7 +545,10 @@ namespace SolvoRio.UpdateManager.Update_Controller
             {
                 //=========================( Drop the backup Temptable )=========================//
                 str = "DROP TABLE [TBTEMP]";
-                DBConnect.DBExecuteNonQuery(str);
+                if (!DBConnect.DBExecuteNonQuery(str))
+                {
+                    return false;
+                }
             }
             catch (Exception)
             {
@@ -771,6 +793,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
                 if (!this.RADBConnect.GetTableRecords(sTable, str, ref dsRecord))
                 {
                     errmsg = "Error Getting Record : " + sTable;
+                    flag = false;
                 }
             }
             catch (Exception exception)
@@ -808,6 +831,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
             this.http.DownloadPath = this.downDir + "XML\\";
             this.nTotal = 0L;
             this.nContentLen = 0L;
+            this._errormsg = "";
             this.FireOnHttpFileStartDownloadEvent(filename);
             this.http.StartDownload();
         }
@@ -833,12 +857,12 @@ namespace SolvoRio.UpdateManager.Update_Controller
                     File.Delete(this.downDir + "XML\\" + this.http.FileName);
                 }
                 File.Move(this.downDir + "XML\\" + this.http.FileName + ".jdw", this.downDir + "XML\\" + this.http.FileName);
-                this.DownloadState = true;
             }
             catch (Exception exception)
             {
                 this._errormsg = exception.Message;
             }
+            this.DownloadState = true;
             this.FireOnHttpFileDownloadedEvent(this.http.FileName);
             this.CloseHttp();
             this.nFileCount++;
@@ -849,6 +873,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
             this.FireOnHttpErrorEvent(e.SockMsg);
             this._errormsg = e.SockMsg;
             this.CloseHttp();
+            this.DownloadState = true;
         }
 
         internal void OnReceiveHttpResponse(object sender, HttpEventArgs e)
