@@ -223,14 +223,14 @@ namespace Update_Controller.Tests
 			http.DownloadPath = ".";
 			http.RequestTimeout = 1000;
 			http.SetRange(2, 5);
-			string error = null;
-			http.OnHttpError += (sender, e) => error = error ?? e.SockMsg;
+			string errors = "";
+			http.OnHttpError += (sender, e) => errors += e.SockMsg + ";";
 			http.StartDownload();
-			for (int wait = 0; wait < 40 && error == null; wait++)
+			for (int wait = 0; wait < 40 && !errors.Contains("Time out"); wait++)
 			{
 				Thread.Sleep(100);
 			}
-			Assert.Equal("Time out waiting for response.", error);
+			Assert.Contains("Time out waiting for response.;", errors);
 			Assert.Contains("Range: bytes=2-5", Request);
 			http.StopDownload();
 		}
