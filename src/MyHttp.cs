@@ -74,7 +74,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 		private CommonDelegate onReceiveHttpResponse;
 		internal RequestState myRequestState;			
 		internal string _httpUrl="";
-		internal string _downlaoddir="C:\\";
+		internal string _downloaddir="C:\\";
 		internal	string _filename="";
 		internal	string _fullfilename="";
 		public	string ProxyURL="";
@@ -112,7 +112,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 
 		public string DownloadPath
 		{
-			set{_downlaoddir = value;}
+			set{_downloaddir = value;}
 		}
 
 		public string FileName
@@ -156,7 +156,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
 				}
 			}
 
-			_fullfilename = _downlaoddir + "\\" + _filename + ".jdw";
+			_fullfilename = _downloaddir + "\\" + _filename + ".jdw";
 			_fullfilename = _fullfilename.Replace("\\\\","\\");
 		}
 		public void StopDownload()

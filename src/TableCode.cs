@@ -326,13 +326,13 @@ namespace SolvoRio.UpdateManager.Update_Controller
                 {
                     if (dataSet.Tables.Contains(TableName.StdTable.UpdateList))
                     {
-                        DataRow[] rowArray2 = dataSet.Tables[TableName.StdTable.UpdateList].Select("TABLENAME='" + row["TABLENAME"].ToString().Trim() + "'");
-                        if (rowArray2.Length > 0)
+                        DataRow[] localRows = dataSet.Tables[TableName.StdTable.UpdateList].Select("TABLENAME='" + row["TABLENAME"].ToString().Trim() + "'");
+                        if (localRows.Length > 0)
                         {
-                            if (!(rowArray2[0].IsNull("LAST_UPDATE_LOCAL")))
+                            if (!(localRows[0].IsNull("LAST_UPDATE_LOCAL")))
                             {
-                                row["LAST_UPDATE_LOCAL"] = Convert.ToDateTime(rowArray2[0]["LAST_UPDATE_LOCAL"]);
-                                if ((Convert.ToDateTime(row["Last_Updated"]) <= Convert.ToDateTime(rowArray2[0]["Last_Updated"])) && !(ForceUpdate))
+                                row["LAST_UPDATE_LOCAL"] = Convert.ToDateTime(localRows[0]["LAST_UPDATE_LOCAL"]);
+                                if ((Convert.ToDateTime(row["Last_Updated"]) <= Convert.ToDateTime(localRows[0]["Last_Updated"])) && !(ForceUpdate))
                                 {
                                     row["UPDATE_FLAG"] = 0;
                                 }
@@ -750,25 +750,25 @@ namespace SolvoRio.UpdateManager.Update_Controller
             bool flag = true;
             try
             {
-                ZipInputStream stream = new ZipInputStream(File.OpenRead(sFile));
+                ZipInputStream zipStream = new ZipInputStream(File.OpenRead(sFile));
                 ZipEntry entry;
-                while ((entry = stream.GetNextEntry()) != null)
+                while ((entry = zipStream.GetNextEntry()) != null)
                 {
-                    FileStream stream2 = File.Create(sDestination);
-                    long num = entry.Size;
-                    byte[] buffer = new byte[num > 0L ? num : 4096L];
+                    FileStream fileStream = File.Create(sDestination);
+                    long size = entry.Size;
+                    byte[] buffer = new byte[size > 0L ? size : 4096L];
                     while (true)
                     {
-                        num = stream.Read(buffer, 0, buffer.Length);
-                        if (num <= 0L)
+                        size = zipStream.Read(buffer, 0, buffer.Length);
+                        if (size <= 0L)
                         {
                             break;
                         }
-                        stream2.Write(buffer, 0, (int)num);
+                        fileStream.Write(buffer, 0, (int)size);
                     }
-                    stream2.Close();
+                    fileStream.Close();
                 }
-                stream.Close();
+                zipStream.Close();
             }
             catch (Exception exception)
             {
@@ -822,7 +822,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
             this.http.URL = downloadUrl + "/" + filename;
             this.http.OnHttpError += new CommonDelegate(this.OnHttpError);
             this.http.OnHttpDone += new CommonDelegate(this.OnHttpDone);
-            this.http.OnReceiveData += new CommonDelegate(this.OnReciveHttpData);
+            this.http.OnReceiveData += new CommonDelegate(this.OnReceiveHttpData);
             this.http.OnReceiveHttpResponse += new CommonDelegate(this.OnReceiveHttpResponse);
             if (!Directory.Exists(this.downDir + "XML"))
             {
@@ -836,16 +836,16 @@ namespace SolvoRio.UpdateManager.Update_Controller
             this.http.StartDownload();
         }
 
-        internal void OnReciveHttpData(object sender, HttpEventArgs e)
+        internal void OnReceiveHttpData(object sender, HttpEventArgs e)
         {
             this.nTotal += (long)e.ByteRecv;
-            double num = ((double)this.nTotal / (double)this.nContentLen) * 100.0;
-            int num2 = Convert.ToInt32(num);
-            if (num2 > 100)
+            double percent = ((double)this.nTotal / (double)this.nContentLen) * 100.0;
+            int nPercent = Convert.ToInt32(percent);
+            if (nPercent > 100)
             {
-                num2 = 100 - num2;
+                nPercent = 100 - nPercent;
             }
-            this.FireOnHttpReceiveFileEvent(num2);
+            this.FireOnHttpReceiveFileEvent(nPercent);
         }
 
         public virtual void OnHttpDone(object sender, HttpEventArgs e)
