@@ -285,7 +285,6 @@ namespace SolvoRio.UpdateManager.Update_Controller
 		public bool Delete_Record(string Table, DataRow dr, DBMethods DBConnection)
 		{
 			bool breturn = false;
-            DataSet Resultplit = new DataSet();
 			string SQL = "DELETE FROM ";
 
 			try
@@ -329,7 +328,6 @@ namespace SolvoRio.UpdateManager.Update_Controller
 		public bool Insert_Record(string Table, DataRow dr, DBMethods DBConnection)
 		{
 			bool breturn = false;
-            DataSet Resultplit = new DataSet();
 			string SQL = "INSERT INTO ";
 
 			try

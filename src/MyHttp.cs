@@ -229,7 +229,6 @@ namespace SolvoRio.UpdateManager.Update_Controller
 				myRequestState = new RequestState();
 				myRequestState.request = wRequest;				
 				myRequestState.file = new FileStream(this._fullfilename,FileMode.Create,FileAccess.Write,FileShare.None); 
-				long currentContentLen = myRequestState.file.Length;
 
 				IAsyncResult result = wRequest.BeginGetResponse(new AsyncCallback(RespCallback), myRequestState);
 				ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, new WaitOrTimerCallback(TimeoutCallback), wRequest, DefaultTimeout, true);
@@ -291,8 +290,6 @@ namespace SolvoRio.UpdateManager.Update_Controller
 				RequestState myRequestState = (RequestState) asynchronousResult.AsyncState;
 				HttpWebRequest myHttpWebRequest = myRequestState.request;
 				myRequestState.response = (HttpWebResponse) myHttpWebRequest.EndGetResponse(asynchronousResult);
-
-				int headCount = myRequestState.response.Headers.AllKeys.Length;
 
 				foreach(string key in myRequestState.response.Headers.AllKeys)
 				{

@@ -561,7 +561,6 @@ namespace SolvoRio.UpdateManager.Update_Controller
         public bool BeginSystemUpdateProcess(string Component_Name, string sFilename, string SystemID, ref string errmsg)
         {
             this.lpass = true;
-            DataSet dsRecord = new DataSet();
 
             this.Replace_URL();
 
@@ -656,7 +655,6 @@ namespace SolvoRio.UpdateManager.Update_Controller
         public bool BeginRAUpdateProcess(string Component_Name, string sFilename, string SystemID, ref string errmsg)
         {
             this.lpass = true;
-            DataSet dsRecord = new DataSet();
 
             this.Replace_URL();
 
