@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Update_Controller.Tests
 {
-	// Jobs 1, 2 and 3: check for updates in Dataset and XML mode, record what was applied
+	// Check for updates in Dataset and XML mode, record what was applied
 	public class CheckCodeUpdateTests : UpdateTestBase
 	{
 		public CheckCodeUpdateTests()
@@ -108,7 +108,7 @@ namespace Update_Controller.Tests
 		}
 	}
 
-	// Job 4: a code table's zip downloaded and its rows saved into the local TableDB
+	// A code table's zip downloaded and its rows saved into the local TableDB
 	public class BeginUpdateProcessTests : UpdateTestBase
 	{
 		public BeginUpdateProcessTests()
@@ -164,7 +164,7 @@ namespace Update_Controller.Tests
 		}
 	}
 
-	// Job 12: a download followed through TableCode's events
+	// A download followed through TableCode's events
 	public class DownloadEventTests : UpdateTestBase
 	{
 		[Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Update_Controller.Tests
 {
-	// Jobs 6, 7 and 8: program components downloaded, unpacked and installed
+	// Program components downloaded, unpacked and installed
 	public class ComponentTests : UpdateTestBase
 	{
 		public ComponentTests()
@@ -73,7 +73,7 @@ namespace Update_Controller.Tests
 		}
 	}
 
-	// Job 9: the tariff of an HS type downloaded and read
+	// The tariff of an HS type downloaded and read
 	public class TariffTests : UpdateTestBase
 	{
 		[Fact]

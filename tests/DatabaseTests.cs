@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Update_Controller.Tests
 {
-	// Job 11: RADBMethods on an Access database file
+	// RADBMethods on an Access database file
 	public class RADBMethodsTests : UpdateTestBase
 	{
 		public RADBMethodsTests()
@@ -47,7 +47,7 @@ namespace Update_Controller.Tests
 		}
 	}
 
-	// Job 5: back up and clear a table of the local TableDB, then drop the backup
+	// Back up and clear a table of the local TableDB, then drop the backup
 	public class BackupClearTests : UpdateTestBase
 	{
 		public BackupClearTests()

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Update_Controller.Tests
 {
-	// Job 10: a source row mapped to the columns of the calling system
+	// A source row mapped to the columns of the calling system
 	public class FieldMappingTests
 	{
 		static DataTable Table(params string[] columns)
