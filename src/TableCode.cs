@@ -837,7 +837,7 @@ namespace SolvoRio.UpdateManager.Update_Controller
         internal void OnReceiveHttpData(object sender, HttpEventArgs e)
         {
             this.nTotal += (long)e.ByteRecv;
-            double percent = ((double)this.nTotal / (double)this.nContentLen) * 100.0;
+            double percent = ((double)this.nTotal / this.nContentLen) * 100.0;
             int nPercent = Convert.ToInt32(percent);
             if (nPercent > 100)
             {
